@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace akatuki
@@ -6,7 +7,7 @@ namespace akatuki
     /// <summary>
     /// 起動時のスプラッシュ画面．メインフォームが最初に表示されたら閉じる．
     /// </summary>
-    internal class SplashForm : System.Windows.Forms.Form
+    internal class SplashForm : Form
     {
         /// <summary>
         /// スプラッシュ画面を表示する．mainForm が表示されたら閉じる．
@@ -25,25 +26,25 @@ namespace akatuki
         }
 
         #region Windows フォーム デザイナで生成されたコード
-        private System.Windows.Forms.Label label_name;
+        private Label label_name;
 
         private void InitializeComponent()
         {
-            this.label_name = new System.Windows.Forms.Label();
+            this.label_name = new Label();
             this.SuspendLayout();
 
-            this.label_name.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.label_name.Font = new System.Drawing.Font("MS UI Gothic", 24F);
+            this.label_name.Dock = DockStyle.Fill;
+            this.label_name.Font = new Font("MS UI Gothic", 24F);
             this.label_name.Name = "label_name";
             this.label_name.Text = "akatuki";
-            this.label_name.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.label_name.TextAlign = ContentAlignment.MiddleCenter;
 
-            this.ClientSize = new System.Drawing.Size(320, 120);
+            this.ClientSize = new Size(320, 120);
             this.Controls.Add(this.label_name);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "SplashForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.TopMost = true;
             this.ResumeLayout(false);
         }

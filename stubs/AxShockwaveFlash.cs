@@ -1,5 +1,5 @@
-// スタンドイン: ActiveX の Flash プレーヤー (AxShockwaveFlashObjects.AxShockwaveFlash) の代わり。
-// Mono には COM も ActiveX もないので、読み込むよう言われたムービーを覚えるだけで、再生はしない。
+// スタンドイン: ActiveX の Flash プレーヤー (AxShockwaveFlashObjects.AxShockwaveFlash) の代わり．
+// Mono には COM も ActiveX もないので，読み込むよう言われたムービーを覚えるだけで，再生はしない．
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -9,7 +9,7 @@ namespace AxShockwaveFlashObjects
     {
         public AxHost.State OcxState { get; set; }
 
-        /// <summary>読み込んだムービー ("" はなし)。</summary>
+        /// <summary>読み込んだムービー ("" はなし)．</summary>
         public string Movie { get; private set; } = "";
 
         public void LoadMovie(int layer, string url)
