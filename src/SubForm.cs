@@ -108,15 +108,15 @@ namespace akatuki
         /// <param name="text"></param>
         public void BGImg(string text)
         {
-            this.webBrowser.Visible = true;
-            // Unload any running movie first so a previous SWF never keeps playing behind a new
-            // picture.
-            axShockwaveFlash1.LoadMovie(0, "");
-
-            // Picture markup is rebuilt only when the name changes, so repeating the same name
-            // keeps the page as is.
+            // The background is rebuilt only when the name changes, so repeating the same name
+            // keeps the page and any playing movie as is.
             if (text != prevBGImg)
             {
+                this.webBrowser.Visible = true;
+                // Unload any running movie first so a previous SWF never keeps playing behind a new
+                // picture.
+                axShockwaveFlash1.LoadMovie(0, "");
+
                 webBrowser.Document.GetElementById("BGIMAGE").InnerHtml = "";
                 if (text != "")
                 {

@@ -150,11 +150,12 @@ namespace akatuki.Tests
         }
 
         [Fact]
-        public void SwfGoesToFlashAndEmptyClears()
+        public void SwfGoesToFlashAndStaysOnRepeatAndEmptyClears()
         {
             sub.BGImg("bg.jpg");
             sub.BGImg("");
             Assert.Equal("", Page("BGIMAGE").InnerHtml);
+            sub.BGImg("movie.swf");
             sub.BGImg("movie.swf");
             Assert.Equal(ImgPath("movie.swf"), Sub<AxShockwaveFlash>("axShockwaveFlash1").Movie);
             Assert.False(Sub<WebBrowser>("webBrowser").Visible);
