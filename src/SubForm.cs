@@ -121,27 +121,24 @@ namespace akatuki
                 if (text != "")
                 {
                     // The setting is prefixed as plain text, so it must end with a path separator.
-                    String text2 = Properties.Settings.Default.strImgDir + text;
+                    String fullPath = Properties.Settings.Default.strImgDir + text;
                     // 相対パスなら絶対パスに変換する．
-                    text2 = System.IO.Path.GetFullPath(text2);
-                    // ファイルの存在を確認する．
-                    bool isExist = File.Exists(text2);
+                    fullPath = System.IO.Path.GetFullPath(fullPath);
 
                     // フラッシュ表示
-                    string tmpString = System.IO.Path.GetExtension(text2).ToUpper();
-                    switch (tmpString)
+                    switch (System.IO.Path.GetExtension(fullPath).ToUpper())
                     {
                         case ".SWF":
                             // A movie replaces the browser entirely; the browser is hidden so the
                             // Flash control underneath shows.
-                            axShockwaveFlash1.LoadMovie(0, text2);
+                            axShockwaveFlash1.LoadMovie(0, fullPath);
                             this.webBrowser.Visible = false;
                             break;
                         default:
                             // Any extension other than .SWF is shown as an image stretched to fill
                             // the element.
                             webBrowser.Document.GetElementById("BGIMAGE").InnerHtml
-                                = "<IMG SRC='file://" + text2 + "' width=100% height=100%>";
+                                = "<IMG SRC='file://" + fullPath + "' width=100% height=100%>";
                             break;
                     }// end switch
 
