@@ -155,12 +155,12 @@ namespace akatuki
 
         private void SubForm_Load(object sender, System.EventArgs e)
         {
-            int cnt;
+            int lastIndex;
             Screen[] screens = Screen.AllScreens;
-            // GetUpperBound returns the last index, so cnt is 0 with one monitor and the second
-            // monitor is screens[1].
-            cnt = screens.GetUpperBound(0);
-            if (cnt > 0)
+            // GetUpperBound returns the last index, so lastIndex is 0 with one monitor and the
+            // second monitor is screens[1].
+            lastIndex = screens.GetUpperBound(0);
+            if (lastIndex > 0)
             {
                 this.Location = screens[1].WorkingArea.Location;
                 this.Size = screens[1].WorkingArea.Size;
@@ -174,7 +174,7 @@ namespace akatuki
                 this.ControlBox = false;
             }
 
-            string filename = Application.StartupPath.ToString()
+            string filename = Application.StartupPath
                 + @"\" + Properties.Settings.Default.strSubwindowHtmlFileName;
             webBrowser.Navigate(filename, false);
             this.KeyPreview = true;
