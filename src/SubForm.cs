@@ -181,10 +181,10 @@ namespace akatuki
         }
 
 
-        public void SetMaskHeight(int masksize)
+        public void SetMaskHeight(int maskPercent)
         {
-            // masksize is a percent of the form height; e.g. 480 px and 20 gives a 96 px mask.
-            this.pictureBox_bottomcut.Height = this.Height * masksize / 100;
+            // The mask is maskPercent percent of the form height; e.g. 480 px and 20 gives 96 px.
+            this.pictureBox_bottomcut.Height = this.Height * maskPercent / 100;
         }
 
         #region Designer generated code
