@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 // セットアップ用
 using Microsoft.Win32;
-using System.IO;
 using System.Text.RegularExpressions;
 
 namespace akatuki
